@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Cameras : MonoBehaviour
+{
+    public Camera[] cameras;
+    private void Awake()
+    {
+        cameras = FindObjectsOfType<Camera>();
+    }
+}
