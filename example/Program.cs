@@ -1,4 +1,4 @@
-// Example host: the Unity editor's part on the stand-in in stubs/: builds the scenes, holds the typed keys, runs frames.
+// Example host: the Unity editor's part on the stand-in in stubs/ (scenes, typed keys, frames).
 using System;
 using System.Globalization;
 using System.Linq;
@@ -46,6 +46,7 @@ public static class Program
         new GameObject("Music").AddComponent<MusicFades1>();
         new GameObject("Cameras").AddComponent<Cameras>();
         var cameras = new[] { new GameObject("Hall").AddComponent<Camera>(), new GameObject("Bedroom").AddComponent<Camera>() };
+        Make("Player", 0, 0, "Player", false).AddComponent<PlayerScript>().firstCamera = cameras[0];
         var canvas = new GameObject("Canvas");
         canvas.AddComponent<SceneTrans>();
         var (text, animator) = (canvas.AddComponent<Text>(), canvas.AddComponent<Animator>());
@@ -63,7 +64,6 @@ public static class Program
             var items = Make(name, x, -3, "Objeto", true).AddComponent<Items>();
             (items.text, items.animator) = (text, animator);
         }
-        Make("Player", 0, 0, "Player", false).AddComponent<PlayerScript>().firstCamera = cameras[0];
     }
 
     static void Ending()

@@ -210,6 +210,11 @@ public static class Input
     public static bool GetKey(KeyCode key) => keys.Contains(key);
 }
 
+public static class Application
+{
+    public const string streamingAssetsPath = "Assets/StreamingAssets";
+}
+
 public static class Time
 {
     public const float deltaTime = 0.02f;

@@ -48,7 +48,7 @@ public class GameTests
     {
         Assert.Equal(new[] { "sound MusicInGame", "sound CorrectDoor", House("28.0 0.0", "", "Bedroom"), "sound Object", "animation FadeIn", "animation FadeOut",
             House("28.0 -2.0", "Me ha costado mucho continuar sin ustedes, pero sé que a donde quiera que vaya siempre me acompañarán. Ahora necesito crecer y ser tan fuerte como mamá y papá.", "Bedroom"),
-            "video Assets/Animations/Ending/fin.mp4", "scene 2", "scene 2", "video Assets/Animations/Ending/creditosfin.mp4", "scene 2", "scene 2", "scene 0", "scene 0" },
+            "video Assets/StreamingAssets/fin.mp4", "scene 2", "scene 2", "video Assets/StreamingAssets/creditosfin.mp4", "scene 2", "scene 2", "scene 0", "scene 0" },
             Play("d 2.82\ns 0.4\n. 6.02\n. 15.98\n. 0.02\n. 28.98\n. 0.02\n. 0\n"));
         Assert.Single(UnityEngine.Object.FindObjectsOfType<AudioManager>());
     }

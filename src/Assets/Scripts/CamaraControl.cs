@@ -12,7 +12,7 @@ public class CamaraControl : MonoBehaviour
         cameras = GameObject.Find("Cameras").GetComponent<Cameras>().cameras;
         foreach (Camera cam in cameras)
         {
-            cam.gameObject.SetActive(false);
+            cam.gameObject.SetActive(cam == FindObjectOfType<PlayerScript>().firstCamera);
             cam.backgroundColor = new Color(0.0039f, 0, 0.0588f, 0);
         }
     }

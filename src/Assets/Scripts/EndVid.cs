@@ -9,7 +9,7 @@ public class EndVid : MonoBehaviour
     public void EndGame()
     {
         VideoPlayer videoPlayer = GameObject.Find("Main Camera").AddComponent<VideoPlayer>();
-        videoPlayer.url = "Assets/Animations/Ending/creditosfin.mp4";
+        videoPlayer.url = Application.streamingAssetsPath + "/creditosfin.mp4";
         videoPlayer.Play();
         StartCoroutine(Wait());
     }

@@ -9,7 +9,7 @@ public class VideoScript : MonoBehaviour
     void Start()
     {
         VideoPlayer videoPlayer = GameObject.Find("Main Camera").AddComponent<VideoPlayer>();
-        videoPlayer.url = "Assets/Animations/Ending/fin.mp4";
+        videoPlayer.url = Application.streamingAssetsPath + "/fin.mp4";
         videoPlayer.Play();
         StartCoroutine(Wait());
     }
